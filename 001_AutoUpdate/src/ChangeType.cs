@@ -1,0 +1,8 @@
+namespace AutoUpdate
+{
+    public enum ChangeType
+    {
+        Change,
+        Delete
+    }
+}
