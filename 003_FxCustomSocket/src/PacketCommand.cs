@@ -3,6 +3,7 @@ namespace FxCustomSocket
     using System;
     using System.Runtime.InteropServices;
     using System.Text;
+    using HPSocket;
 
     public class PacketCommand
     {
