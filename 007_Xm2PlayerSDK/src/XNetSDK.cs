@@ -208,11 +208,10 @@ namespace Xm2PlayerSDK
         public static extern int XSDK_SearchDevices(int nTimeout);
 
         /// <summary>
-        /// Fills pRet with up to nMaxCount entries; passing a single struct by ref gives room for
-        /// only one entry, so a larger nMaxCount needs a contiguous array instead.
+        /// Fills pRet with up to nMaxCount entries and returns how many it filled.
         /// </summary>
         [DllImport(DllPath)]
-        public static extern int XSDK_SearchDevicesSyn(ref SXSDK_CONFIG_NET_COMMON pRet, int nMaxCount);
+        public static extern int XSDK_SearchDevicesSyn([In, Out] SXSDK_CONFIG_NET_COMMON[] pRet, int nMaxCount);
 
         //查询检索相关接口
         /// <summary>

@@ -145,9 +145,8 @@ namespace Xm2PlayerSDK
             try
             {
                 SXSDK_CONFIG_NET_COMMON[] pDevNetCommon = new SXSDK_CONFIG_NET_COMMON[nMaxCount];
-                // The SDK fills the array starting at its first element, so the array must hold
-                // nMaxCount entries; nRet is the number filled.
-                int nRet = XNetSDK.XSDK_SearchDevicesSyn(ref pDevNetCommon[0], nMaxCount);
+                // nRet is the number of entries the SDK filled.
+                int nRet = XNetSDK.XSDK_SearchDevicesSyn(pDevNetCommon, nMaxCount);
                 // When no devices are found or the search fails, null is returned rather than an
                 // empty list.
                 if (nRet > 0)
