@@ -26,8 +26,8 @@ namespace YsPlayerSDK
         public delegate void VideoTokenExpired(string token);
 
         /// <summary>
-        /// Declared for callers to attach a token-expiry handler; nothing in this class invokes it,
-        /// so a 10002 from GetDeviceInfo is only reported back through errorMsg.
+        /// Invoked with the token when GetDeviceInfo hears 10002 from the cloud, which also reports
+        /// it back through errorMsg.
         /// </summary>
         public VideoTokenExpired OnVideoTokenExpired;
 
@@ -289,6 +289,7 @@ namespace YsPlayerSDK
                         // 10002 is reported back unchanged so the caller can fetch a new token and
                         // retry.
                         FxLog.GetInstall().WriteDebugLog(result + " reget token", new StackTrace().GetFrame(0).GetMethod());
+                        OnVideoTokenExpired?.Invoke(Token);
                         errorMsg = 10002;
                         return null;
                     }
