@@ -154,7 +154,7 @@ namespace HPSocket
             return FetchResult.Ok;
         }
 
-        public bool Disconnect(IntPtr connId)
+        protected bool Disconnect(IntPtr connId)
         {
             Connection connection;
             if (!connections.TryRemove(connId, out connection))
