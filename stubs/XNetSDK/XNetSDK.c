@@ -114,7 +114,8 @@ int XSDK_SearchDevicesSyn(SXSDK_CONFIG_NET_COMMON *result, int max_count)
     return i;
 }
 
-/* Answers a handle (the device's place in the list, from 1), or a negative error code. */
+/* Answers a handle (the device's place in the list, from 1), or a negative error code; a serial
+ * that is not in the list counts as a device that is not online. */
 int XSDK_DevLoginSyn(SXSDKLoginParam *param, int timeout)
 {
     int i;
