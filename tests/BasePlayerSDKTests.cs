@@ -82,6 +82,15 @@ namespace Tests
                 Assert.Equal("CAMERA-1", data);
                 Assert.Equal(answer.Length, len);
                 Assert.Equal("正在等待服务器响应.....", shown);
+
+                // Started again after a stop, only the new broadcast runs: the old one, asleep
+                // until six seconds after its send, must not wake up on the new socket.
+                Thread.Sleep(2500);
+                cast.UdpStart(localPort);
+                cast.UdpCast(devicePort, request);
+                Assert.Equal(request, device.Receive(ref sender));
+                Assert.Throws<SocketException>(() => device.Receive(ref sender));
+                cast.UdpStop();
             }
             // Both loops are stopped and the socket is closed, so the local port is free again.
             using (new UdpClient(new IPEndPoint(IPAddress.Any, localPort))) { }

@@ -24,6 +24,8 @@ namespace Tests
             Assert.True(PacketCommand.CheckCommandText(frame, ref back));
             Assert.Equal(Monitor.Login, back.Code);
             Assert.Equal("用户:张三密码", back.Content);
+            Assert.True(PacketCommand.CheckCommandText(PacketCommand.GetCommandString(new Command { Code = Monitor.Login, Content = "a\tb" }), ref back));
+            Assert.Equal("a\tb", back.Content);
 
             Assert.False(PacketCommand.CheckCommandText("5041" + frame.Substring(4), ref back));
             Assert.False(PacketCommand.CheckCommandText(frame.Substring(0, frame.Length - 2) + "24", ref back));

@@ -48,6 +48,7 @@ namespace AutoUpdate
                     foreach (Process p in ps)
                     {
                         p.Kill();
+                        p.WaitForExit();
                     }
                 }
 
@@ -66,9 +67,9 @@ namespace AutoUpdate
                         if (File.Exists(info.LocalFullPath))
                         {
                             downloadProgressVM.TitleName = "移动文件：";
-                            if (Directory.Exists(path))
+                            if (File.Exists(path + info.FileName))
                             {
-                                Directory.Delete(path, true);
+                                File.Delete(path + info.FileName);
                             }
                             Directory.CreateDirectory(path);
 
@@ -123,7 +124,7 @@ namespace AutoUpdate
                         finally
                         {
                             if (App.Finished != null)
-                                App.Finished(!err);
+                                App.Finished(err);
                         }
                     }
                 }
@@ -166,6 +167,8 @@ namespace AutoUpdate
                     downloadProgressVM.TitleContent = info.FileName;
 
                     // Construct a WebClient instance
+                    if (clientDownload != null)
+                        clientDownload.Dispose();
                     clientDownload = new WebClient();
                     // Add progress and completed event handlers
                     clientDownload.DownloadProgressChanged += delegate (object sender, DownloadProgressChangedEventArgs e)
@@ -183,6 +186,8 @@ namespace AutoUpdate
                         try
                         {
                             beforecount = 0;
+                            if (e.Error != null || e.Cancelled)
+                                evtDownload.Set();//下载失败，停止下载并恢复旧文件
                             evtPerDonwload.Set();
                         }
                         catch (Exception ex)
@@ -201,7 +206,8 @@ namespace AutoUpdate
                     evtPerDonwload.WaitOne();// 等待异步进度说完再延续主线程
 
                     //移除
-                    downLoadFileList.Remove(info);
+                    if (!evtDownload.WaitOne(0, false))
+                        downLoadFileList.Remove(info);
                 }
             }
             catch (Exception ex)
@@ -262,7 +268,7 @@ namespace AutoUpdate
             finally
             {
                 if (App.Finished != null)
-                    App.Finished(!err);
+                    App.Finished(err);
             }
         }
 

@@ -109,6 +109,10 @@ namespace AutoUpdate
                         if (fileInfo.ChangeType == ChangeType.Delete)
                         {
                             info.ChangeType = ChangeType.Delete;
+                            if (File.Exists(fullPath))
+                            {
+                                this.changeFileInfos.Add(info);
+                            }
                         }
                         else
                         {

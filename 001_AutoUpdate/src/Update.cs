@@ -272,7 +272,7 @@ namespace AutoUpdate
                             }
                             else
                             {
-                                return 1003; //防护软件不升级
+                                return 1007; //防护软件不升级
                             }
 
                         }

@@ -33,6 +33,9 @@ namespace BasePlayerSDK
                 udpSocket.EnableBroadcast = true;
                 udpSocket.Bind(iPEndPoint);
                 cancellationSource = new CancellationTokenSource();
+                // Each loop keeps its own socket and token, so a later UdpStart does not revive it.
+                Socket socket = udpSocket;
+                CancellationToken token = cancellationSource.Token;
                 Task.Factory.StartNew(() =>
                 {
                     IPEndPoint device;
@@ -42,14 +45,14 @@ namespace BasePlayerSDK
                     do
                     {
                         // Polls Available every 200 ms instead of blocking, so the loop can notice
-                        // cancellation and a socket nulled by UdpStop.
-                        if (udpSocket == null || udpSocket.Available < 1)
+                        // cancellation and a socket closed by UdpStop.
+                        if (udpSocket != socket || socket.Available < 1)
                         {
                             Thread.Sleep(200);
                             continue;
                         }
                         EndPoint point = new IPEndPoint(IPAddress.Any, 0);//用来保存发送方的ip和端口号
-                        int length = udpSocket.ReceiveFrom(data, ref point);//接收数据报
+                        int length = socket.ReceiveFrom(data, ref point);//接收数据报
                         // Only replies with a real sender port are reported; len says how many
                         // bytes of data are valid.
                         if (length > 0 && (device = point as IPEndPoint) != null && device.Port > 0)
@@ -58,8 +61,8 @@ namespace BasePlayerSDK
                             // thread.
                             UdpConnectedEvent?.Invoke(device.Address.ToString(), device.Port, data, length);
                         }
-                    } while (!cancellationSource.Token.IsCancellationRequested);
-                }, cancellationSource.Token);
+                    } while (!token.IsCancellationRequested);
+                }, token);
             }
             catch (Exception e)
             {
@@ -73,18 +76,20 @@ namespace BasePlayerSDK
         {
             try
             {
+                Socket socket = udpSocket;
+                CancellationToken token = cancellationSource.Token;
                 Task.Factory.StartNew(() =>
                 {
                     // Sent to the limited broadcast address, which reaches only the local subnet.
                     IPEndPoint iPEndPoint = new IPEndPoint(IPAddress.Broadcast, port);
-                    while (!cancellationSource.Token.IsCancellationRequested)
+                    while (!token.IsCancellationRequested)
                     {
                         ShowMassageEvent?.Invoke("正在等待服务器响应.....");
-                        udpSocket.SendTo(data, data.Length, SocketFlags.None, iPEndPoint);
+                        socket.SendTo(data, data.Length, SocketFlags.None, iPEndPoint);
                         // Resends every 6 seconds until UdpStop cancels the token.
                         Thread.Sleep(6000);
                     }
-                }, cancellationSource.Token);
+                }, token);
             }
             catch (Exception e)
             {

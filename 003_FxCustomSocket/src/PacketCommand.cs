@@ -20,7 +20,7 @@ namespace FxCustomSocket
             StringBuilder builder = new StringBuilder();
             for (int i = 0; i < bytes.Length; i++)
             {
-                builder.Append(string.Format("{0:X}", bytes[i]));
+                builder.Append(string.Format("{0:X2}", bytes[i]));
                 if (fenge && (i != (bytes.Length - 1)))
                 {
                     builder.Append(",");
@@ -172,9 +172,9 @@ namespace FxCustomSocket
                 string str = Marshal.PtrToStringAnsi(ptr, 10);
                 if (str.StartsWith("4041"))
                 {
+                    Marshal.FreeHGlobal(ptr);
                     ength = ConventASCII16TOInt32(str.Substring(6));
                     ength *= 2;
-                    Marshal.FreeHGlobal(ptr);
                     return true;
                 }
                 Marshal.FreeHGlobal(ptr);
@@ -209,9 +209,9 @@ namespace FxCustomSocket
                 string str = Marshal.PtrToStringAnsi(ptr, 10);
                 if (str.StartsWith("4041"))
                 {
+                    Marshal.FreeHGlobal(ptr);
                     ength = ConventASCII16TOInt32(str.Substring(6));
                     ength *= 2;
-                    Marshal.FreeHGlobal(ptr);
                     return true;
                 }
                 Marshal.FreeHGlobal(ptr);
@@ -293,9 +293,9 @@ namespace FxCustomSocket
                     string str = Marshal.PtrToStringAnsi(ptr, 10);
                     if (str.StartsWith("4041"))
                     {
+                        Marshal.FreeHGlobal(ptr);
                         ength = ConventASCII16TOInt32(str.Substring(6));
                         ength *= 2;
-                        Marshal.FreeHGlobal(ptr);
                         return true;
                     }
                     Marshal.FreeHGlobal(ptr);

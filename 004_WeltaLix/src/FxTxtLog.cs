@@ -112,7 +112,7 @@ namespace WeltaLix
                 string content = GetContentFromFxLogInfo(fxLogInfo);
 
                 if (string.IsNullOrEmpty(content)) return false;
-                // If the file cannot be created the entry is dropped but true is still returned.
+                // If the file cannot be created the entry is dropped and false is returned.
                 if (CreateLog())
                 {
                     // ReadWrite sharing lets other handles read or write the file while this one
@@ -131,6 +131,10 @@ namespace WeltaLix
                         fileStream.Close();
                         fileStream.Dispose();
                     }
+                }
+                else
+                {
+                    return false;
                 }
 
                 return true;

@@ -80,19 +80,17 @@ namespace SolbeRen
         public override string ToString()
         {
             StringBuilder bud = new StringBuilder();
-            // The already-formatted text is passed to AppendFormat as a format string. A '{' or
-            // '}' in any value, such as a folder path, makes AppendFormat throw a FormatException.
-            bud.AppendFormat(String.Format("{0}:{1}\r\n","UserType",UserType));
-            bud.AppendFormat(String.Format("{0}:{1}\r\n", "YsAccessToken", YsAccessToken));
+            bud.Append(String.Format("{0}:{1}\r\n","UserType",UserType));
+            bud.Append(String.Format("{0}:{1}\r\n", "YsAccessToken", YsAccessToken));
             // DataContractSerializer runs no constructors or property initializers. If SnapPath or
             // VideoPath is absent from the stored data, it stays null and prints empty rather than
             // showing the default folder.
-            bud.AppendFormat(String.Format("{0}:{1}\r\n", "SnapPath", SnapPath));
-            bud.AppendFormat(String.Format("{0}:{1}\r\n", "VideoPath", VideoPath));
-            bud.AppendFormat(String.Format("{0}:{1}\r\n", "XMAppKey", XMAppKey));
-            bud.AppendFormat(String.Format("{0}:{1}\r\n", "XMSecretey", XMSecretey));
-            bud.AppendFormat(String.Format("{0}:{1}\r\n", "XMUUID", XMUUID));
-            bud.AppendFormat(String.Format("{0}:{1}\r\n", "XMMoveCard", XMMoveCard));
+            bud.Append(String.Format("{0}:{1}\r\n", "SnapPath", SnapPath));
+            bud.Append(String.Format("{0}:{1}\r\n", "VideoPath", VideoPath));
+            bud.Append(String.Format("{0}:{1}\r\n", "XMAppKey", XMAppKey));
+            bud.Append(String.Format("{0}:{1}\r\n", "XMSecretey", XMSecretey));
+            bud.Append(String.Format("{0}:{1}\r\n", "XMUUID", XMUUID));
+            bud.Append(String.Format("{0}:{1}\r\n", "XMMoveCard", XMMoveCard));
             return bud.ToString();
         }
     }

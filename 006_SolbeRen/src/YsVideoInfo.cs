@@ -103,22 +103,20 @@ namespace SolbeRen
         public override string ToString()
         {
             StringBuilder bud = new StringBuilder();
-            // The formatted text is reused as a format string. A '{' or '}' in a name, serial or
-            // channel value makes AppendFormat throw a FormatException.
-            bud.AppendFormat(String.Format("{0}:{1};", "Type", Type));
-            bud.AppendFormat(String.Format("{0}:{1};", "MonitorSn", MonitorSn));
-            bud.AppendFormat(String.Format("{0}:{1};", "MonitorNum", MonitorNum));
-            bud.AppendFormat(String.Format("{0}:{1};", "MonitorName", MonitorName));
-            bud.AppendFormat(String.Format("{0}:{1};", "VideoTime", VideoTime));
-            bud.AppendFormat(String.Format("{0}:{1};", "AutoVideo", AutoVideo));
-            bud.AppendFormat(String.Format("{0}:{1};", "IsClose", IsClose));
+            bud.Append(String.Format("{0}:{1};", "Type", Type));
+            bud.Append(String.Format("{0}:{1};", "MonitorSn", MonitorSn));
+            bud.Append(String.Format("{0}:{1};", "MonitorNum", MonitorNum));
+            bud.Append(String.Format("{0}:{1};", "MonitorName", MonitorName));
+            bud.Append(String.Format("{0}:{1};", "VideoTime", VideoTime));
+            bud.Append(String.Format("{0}:{1};", "AutoVideo", AutoVideo));
+            bud.Append(String.Format("{0}:{1};", "IsClose", IsClose));
             // A null list adds nothing, and an empty list adds nothing either. Only the device
             // fields are printed in those cases.
             if (PassageWay != null)
             {
                 foreach (PassageWayInfo info in PassageWay)
                 {
-                    bud.AppendFormat(String.Format("\"No\":{0},\"Name\":\"{1}\",\"Stat\":\"{2}\"",info.No,info.Name,info.Stat));
+                    bud.Append(String.Format("\"No\":{0},\"Name\":\"{1}\",\"Stat\":\"{2}\"",info.No,info.Name,info.Stat));
                 }
             }
 

@@ -597,8 +597,10 @@ namespace Xm2PlayerSDK
                     };
                     // The delegate is stored in a field so the garbage collector does not reclaim
                     // it while native code still holds the callback pointer; a local would leave
-                    // the SDK calling a collected delegate.
-                    _playCallback = RealPlayMediaCallBack;
+                    // the SDK calling a collected delegate. A talk session may hold it already, so it
+                    // is made only once.
+                    if (_playCallback == null)
+                        _playCallback = RealPlayMediaCallBack;
                     SXMediaRealPlayReq.result.pMsgCallback = _playCallback;
                     resultPlay = XNetSDK.XSDK_MediaRealPlay(loginID, ref SXMediaRealPlayReq, 0, 0);
                 }
@@ -657,6 +659,7 @@ namespace Xm2PlayerSDK
                     //关闭设备播放实例
                     if (XNetSDK.XSDK_MediaStop(playID) >= 0)
                     {
+                        playID = -1;
                         IsOnPlay = false;
                         return true;
                     }
@@ -833,11 +836,15 @@ namespace Xm2PlayerSDK
                     nRequestType = 103,
                     nDecodeType = 2
                 };
-                // The talk request reuses the live-play callback, so talk must start after live
-                // play has set it; otherwise the SDK gets a null callback and the captured
-                // microphone audio is never forwarded.
+                // The talk request reuses the live-play callback, which forwards the captured
+                // microphone audio; it is made here when live play has not made it yet.
+                if (_playCallback == null)
+                    _playCallback = RealPlayMediaCallBack;
                 sXMediaTalkReq.result.pMsgCallback = _playCallback;
                 result = XNetSDK.XSDK_StartTalk(loginID, ref sXMediaTalkReq);
+                // The microphone is opened only when the device took the talk request.
+                if (result <= 0)
+                    return result;
 
                 SMsgReceiver pMsgReceiver = new SMsgReceiver()
                 {
@@ -876,18 +883,18 @@ namespace Xm2PlayerSDK
                 }
 
                 // After talk ends, sound is switched off if it is still on. The return value shows
-                // whether sound is off, not whether talk stopped.
+                // whether talk stopped and sound is off.
                 if (IsOnListen && !IsOnTalk)
                 {
                     FxBasePlayerStopSound(null);
                 }
-                // macID is never set back, so capture stop may be called again for the same ID on
-                // a later stop.
+                // macID is set back once capture stops, so a later stop does not stop it again.
                 if (macID >= 0)
                 {
                     XPlaySDK.XPLAY_StopCaptureAudio(macID);
+                    macID = -1;
                 }
-                return !IsOnListen;
+                return !IsOnTalk && !IsOnListen;
             }
             catch (Exception ex)
             {
@@ -1032,6 +1039,8 @@ namespace Xm2PlayerSDK
             try
             {
                 if (loginID < 0 || BackView == null) return result;
+                // A playback already running is stopped first, so its SDK session is not lost.
+                OpenSDK_PlayBackStop();
 
                 SXMediaRecordReq sXMediaRecordReq = new SXMediaRecordReq();
                 //初始化录像播放

@@ -96,7 +96,8 @@ namespace Xm2PlayerSDK
             else//公网
             {
                 // errorMsg is 0 after a successful login, the last login result code after
-                // failure, and -1 if the video has no device serial number.
+                // failure, the SystemInfo request's code if that fails, and -1 if the video has
+                // no device serial number.
                 return GetDeviceInfoByYun(xmVideo, out errorMsg, waitSeconds);
             }
         }
@@ -213,11 +214,17 @@ namespace Xm2PlayerSDK
                             // passed by ref so the call can report the length it used.
                             int nBufLen = 40960;
                             IntPtr pBuf = Marshal.AllocHGlobal(nBufLen);
-                            XNetSDK.XSDK_DevGetSysConfigSyn(lHandle, "SystemInfo", pBuf, ref nBufLen, 4000, DEVOPT_NCONFIG_TYPE.NCONFIG_SYSTEM_INFO);
-                            string strSysInfo = Marshal.PtrToStringAnsi(pBuf);
+                            int nRet = XNetSDK.XSDK_DevGetSysConfigSyn(lHandle, "SystemInfo", pBuf, ref nBufLen, 4000, DEVOPT_NCONFIG_TYPE.NCONFIG_SYSTEM_INFO);
+                            // A failed request leaves the buffer unwritten, so nothing is read and
+                            // its code becomes errorMsg. The buffer and the login are released
+                            // before the reply is parsed.
+                            string strSysInfo = nRet < 0 ? null : Marshal.PtrToStringAnsi(pBuf);
+                            errorMsg = nRet < 0 ? nRet : 0;
+                            Marshal.FreeHGlobal(pBuf);
+                            XNetSDK.XSDK_DevLogout(lHandle);
                             // Trailing NULs and a final newline are stripped before parsing; a
-                            // null result leaves XMdevList null while errorMsg still becomes 0.
-                            XmSystemInfo systemInfo = FxJsonHelper.JsonToObject<XmSystemInfo>(strSysInfo.TrimEnd('\0').TrimEnd('\n'), Encoding.UTF8);
+                            // null result leaves XMdevList null while errorMsg stays 0.
+                            XmSystemInfo systemInfo = strSysInfo == null ? null : FxJsonHelper.JsonToObject<XmSystemInfo>(strSysInfo.TrimEnd('\0').TrimEnd('\n'), Encoding.UTF8);
                             if (systemInfo != null)
                             {
                                 XMdevList = new List<XmDeviceInfo>();
@@ -233,8 +240,6 @@ namespace Xm2PlayerSDK
                                 netComm.NetCommon.TCPPort = loginParam.nDevPort;
                                 XMdevList.Add(netComm);
                             }
-                            errorMsg = 0;
-                            Marshal.FreeHGlobal(pBuf);
                         }
                         else
                         {

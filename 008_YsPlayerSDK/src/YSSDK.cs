@@ -109,8 +109,12 @@ namespace YsPlayerSDK
         [DllImport(@".\YSDLL\OpenNetStream.dll")]
         public static extern int OpenSDK_HttpSendWithWait(string szUri, string szHeaderParam, string szBody, out IntPtr iMessage, out int iLength);
 
+        /// <summary>
+        /// The description belongs to the library: read it with Marshal.PtrToStringAnsi and do not
+        /// free it.
+        /// </summary>
         [DllImport(@".\YSDLL\OpenNetStream.dll")]
-        public static extern String OpenSDK_GetLastErrorDesc();
+        public static extern IntPtr OpenSDK_GetLastErrorDesc();
 
         /// <summary>
         /// Gives the code for the library's most recent failure, which GetDeviceInfo reads after a

@@ -45,7 +45,7 @@ typedef struct {
 typedef struct {
     char serial[64], user[64], password[64];
     unsigned char address[4];
-    int port, digital, analog, online;
+    int port, digital, analog, online, logged_in;
 } Device;
 
 static Device devices[MAX_DEVICES];
@@ -89,6 +89,7 @@ int XSDK_Init(SXSDKInitParam *param)
         device->digital = next_int(&rest);
         device->analog = next_int(&rest);
         device->online = next_int(&rest);
+        device->logged_in = 0;
         device_count++;
     }
     if (file)
@@ -127,9 +128,17 @@ int XSDK_DevLoginSyn(SXSDKLoginParam *param, int timeout)
             return ERR_DEV_NOT_ONLINE;
         if (strcmp(device->user, param->sUserName) != 0 || strcmp(device->password, param->sPassword) != 0)
             return ERR_PASSWORD_NOT_VALID;
+        device->logged_in = 1;
         return i + 1;
     }
     return ERR_DEV_NOT_ONLINE;
+}
+
+/* Ends the login; its handle is then refused until the next login. */
+void XSDK_DevLogout(int device_handle)
+{
+    if (device_handle >= 1 && device_handle <= device_count)
+        devices[device_handle - 1].logged_in = 0;
 }
 
 /* Writes the device's SystemInfo reply into the caller's buffer and its length into *size. */
@@ -137,7 +146,8 @@ int XSDK_DevGetSysConfigSyn(int device_handle, const char *command, char *buffer
 {
     Device *device;
     int length;
-    if (device_handle < 1 || device_handle > device_count || strcmp(command, "SystemInfo") != 0)
+    if (device_handle < 1 || device_handle > device_count || !devices[device_handle - 1].logged_in
+        || strcmp(command, "SystemInfo") != 0)
         return ERR_NO_OBJECT;
     device = &devices[device_handle - 1];
     length = snprintf(buffer, *size,
