@@ -7,7 +7,7 @@ using System.Windows;
 namespace AutoUpdate
 {
     /// <summary>
-    /// downloadConfirm.xaml 的交互逻辑
+    /// DownloadConfirm.xaml 的交互逻辑
     /// </summary>
     public partial class DownloadConfirm : UserControl
     {
