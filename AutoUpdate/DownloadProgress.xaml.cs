@@ -21,7 +21,7 @@ namespace AutoUpdate
         private string updateFileDirNew = string.Empty;
 
         private ManualResetEvent evtDownload = null;
-        private ManualResetEvent evtPerDonwload = null;
+        private ManualResetEvent evtPerDownload = null;
 
         private WebClient clientDownload = null;
         private List<ChangeFileInfo> downLoadFileList;
@@ -117,7 +117,7 @@ namespace AutoUpdate
                             downloadProgressVM.CurrentCount = 1;
                             CopyFiles(Path.Combine(App.updateFileDir, "New"), App.appDir);
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
                             err = true;
                         }
@@ -146,14 +146,14 @@ namespace AutoUpdate
                 Directory.CreateDirectory(newPath);
             }
 
-            evtPerDonwload = new ManualResetEvent(false);
+            evtPerDownload = new ManualResetEvent(false);
 
             foreach (var info in downLoadFileList)
             {
                 downloadProgressVM.MaxCount += info.Size;
             }
 
-            var beforecount = (long)0;
+            long beforecount = 0;
 
             try
             {
@@ -178,7 +178,7 @@ namespace AutoUpdate
                             downloadProgressVM.CurrentCount += (e.BytesReceived - beforecount);
                             beforecount = e.BytesReceived;
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         { }
                     };
                     clientDownload.DownloadFileCompleted += delegate (object sender, AsyncCompletedEventArgs e)
@@ -188,12 +188,12 @@ namespace AutoUpdate
                             beforecount = 0;
                             if (e.Error != null || e.Cancelled)
                                 evtDownload.Set();//下载失败，停止下载并恢复旧文件
-                            evtPerDonwload.Set();
+                            evtPerDownload.Set();
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         { }
                     };
-                    evtPerDonwload.Reset();
+                    evtPerDownload.Reset();
 
                     var fileDir = Path.Combine(newPath, info.LocalRelativePath.Trim('\\', '/'));
                     if (!Directory.Exists(fileDir))
@@ -203,7 +203,7 @@ namespace AutoUpdate
                     string tempFilePath = Path.Combine(fileDir, info.FileName);
                     // Start an async download
                     clientDownload.DownloadFileAsync(new Uri(info.DownloadUrl), tempFilePath, info.Size);
-                    evtPerDonwload.WaitOne();// 等待异步进度说完再延续主线程
+                    evtPerDownload.WaitOne();// 等待异步进度说完再延续主线程
 
                     //移除
                     if (!evtDownload.WaitOne(0, false))
@@ -239,7 +239,7 @@ namespace AutoUpdate
                         downloadProgressVM.CurrentCount = 0;
                         CopyFiles(newPath, App.appDir);
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         downloadProgressVM.TitleName = string.Empty;
                         downloadProgressVM.TitleContent = "升级出错，程序恢复中...";
@@ -261,7 +261,7 @@ namespace AutoUpdate
                     err = true;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 err = true;
             }
@@ -309,7 +309,7 @@ namespace AutoUpdate
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }

@@ -57,9 +57,9 @@ namespace AutoUpdate
                     }
                     else
                     {
-                        DownloadProgress downloadConfirm = new DownloadProgress(updateConfig.CurrentVersion);
-                        downloadConfirm.ChangeFileInfos = changeFileInfos;
-                        mainContent.Children.Add(downloadConfirm);
+                        DownloadProgress downloadProgress = new DownloadProgress(updateConfig.CurrentVersion);
+                        downloadProgress.ChangeFileInfos = changeFileInfos;
+                        mainContent.Children.Add(downloadProgress);
                     }
                 }
                 else
@@ -69,10 +69,10 @@ namespace AutoUpdate
             }
             else if (App.operation == "reupdate")
             {
-                DownloadProgress downloadConfirm = new DownloadProgress(string.Empty);
-                downloadConfirm.ChangeFileInfos = null;
+                DownloadProgress downloadProgress = new DownloadProgress(string.Empty);
+                downloadProgress.ChangeFileInfos = null;
                 this.mainContent.Children.Clear();
-                mainContent.Children.Add(downloadConfirm);
+                mainContent.Children.Add(downloadProgress);
             }
         }
         protected override void OnMouseMove(System.Windows.Input.MouseEventArgs e)
@@ -93,7 +93,7 @@ namespace AutoUpdate
                 {
                     File.Delete(updateConfigPath);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 { }
                 if (updateConfig != null && updateConfig.FileInfoList != null)
                 {
@@ -123,7 +123,7 @@ namespace AutoUpdate
                             {
                                 //存在文件
                                 var versionInfo = FileVersionInfo.GetVersionInfo(fullPath);
-                                var fileInfo2 = new FileInfo(fullPath);
+                                var localFileInfo = new FileInfo(fullPath);
                                 if (versionInfo != null && !string.IsNullOrEmpty(versionInfo.FileVersion))
                                 {
                                     //有版本号,取新版本作对比
@@ -136,7 +136,7 @@ namespace AutoUpdate
                                     Version localFileVersionObj = new Version(localFileVersion);
                                     if (localFileVersionObj < newFileVersion
                                         ||
-                                        fileInfo2.LastWriteTime < Convert.ToDateTime(fileInfo.LastChangeTime))
+                                        localFileInfo.LastWriteTime < Convert.ToDateTime(fileInfo.LastChangeTime))
                                     {
                                         this.changeFileInfos.Add(info);
                                     }
@@ -144,7 +144,7 @@ namespace AutoUpdate
                                 else
                                 {
                                     //无版本号，最后修改日期作对比
-                                    if (fileInfo2.LastWriteTime < Convert.ToDateTime(fileInfo.LastChangeTime))
+                                    if (localFileInfo.LastWriteTime < Convert.ToDateTime(fileInfo.LastChangeTime))
                                     {
                                         this.changeFileInfos.Add(info);
                                     }

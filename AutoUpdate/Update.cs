@@ -106,11 +106,11 @@ namespace AutoUpdate
                     break;
                 //1007 升级文件内容没有
                 case 1007:
-                    string updateFileDir1 = appDir.Substring(0, appDir.LastIndexOf(Path.DirectorySeparatorChar));
+                    string appParentDir = appDir.Substring(0, appDir.LastIndexOf(Path.DirectorySeparatorChar));
 
                     error = "该版本已经升级，但替换文件时出现错误" + "\r\n你可以在步骤1、2选择一个办法完成升级:" +
                         "\r\n1、复制【" + updateFileDir + "\\New】中的文件，粘贴到【" + appDir + "】中完成升级" +
-                        "\r\n2、或者删除【" + updateFileDir1 + "\\Update】文件夹重新升级";
+                        "\r\n2、或者删除【" + appParentDir + "\\Update】文件夹重新升级";
                     break;
                 //1008 临时文件生成错误
                 case 1008:
@@ -153,7 +153,6 @@ namespace AutoUpdate
                 //is have version
                 if (update.AppVersion != null && update.MinVersion != null)
                 {
-                    FileInfo fi = new FileInfo(Assembly.GetEntryAssembly().Location);
                     Version vCurrent = new Version(FileVersionInfo.GetVersionInfo(Assembly.GetEntryAssembly().Location).ProductVersion);
                     if (vCurrent < update.MinVersion)
                     {
@@ -191,10 +190,10 @@ namespace AutoUpdate
             try
             {
                 //退出主程序
-                Process thisProcee = Process.GetCurrentProcess();
-                Process[] thisprocess = Process.GetProcessesByName(thisProcee.ProcessName);
+                Process currentProcess = Process.GetCurrentProcess();
+                Process[] sameNameProcesses = Process.GetProcessesByName(currentProcess.ProcessName);
 
-                if (thisprocess.Length > 1)
+                if (sameNameProcesses.Length > 1)
                 {
                     Environment.Exit(-2);
                     return 1002; //不需要更新
@@ -404,8 +403,8 @@ namespace AutoUpdate
                 string nodeXml = "<ArrayOfConfigIP>" + node.InnerXml + "</ArrayOfConfigIP>";
                 using (StringReader sreader = new StringReader(nodeXml))
                 {
-                    System.Xml.Serialization.XmlSerializer xmlSerializer2 = new System.Xml.Serialization.XmlSerializer(typeof(List<ConfigIP>));
-                    Ips = xmlSerializer2.Deserialize(sreader) as List<ConfigIP>;
+                    System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(List<ConfigIP>));
+                    Ips = xmlSerializer.Deserialize(sreader) as List<ConfigIP>;
                 }
             }
             return update;
@@ -418,10 +417,10 @@ namespace AutoUpdate
         public static void Restart()
         {
             //退出主程序
-            Process thisProcee = Process.GetCurrentProcess();
-            Process[] thisprocess = Process.GetProcessesByName(thisProcee.ProcessName);
+            Process currentProcess = Process.GetCurrentProcess();
+            Process[] sameNameProcesses = Process.GetProcessesByName(currentProcess.ProcessName);
 
-            if (thisprocess.Length > 1)
+            if (sameNameProcesses.Length > 1)
             {
                 Environment.Exit(-2);
             }
