@@ -12,7 +12,7 @@ namespace FxCustomSocket
         private const string End = "23";
         private const string NewHead = "AA55";
 
-        public static string ToHex(string s, string charset, bool fenge)
+        public static string ToHex(string s, string charset, bool separate)
         {
             Encoding encoding = Encoding.GetEncoding(charset);
             s = s.Replace("\r\n", "").Replace(@"\", "").Replace("'", "");
@@ -21,7 +21,7 @@ namespace FxCustomSocket
             for (int i = 0; i < bytes.Length; i++)
             {
                 builder.Append(string.Format("{0:X2}", bytes[i]));
-                if (fenge && (i != (bytes.Length - 1)))
+                if (separate && (i != (bytes.Length - 1)))
                 {
                     builder.Append(",");
                 }
@@ -143,13 +143,13 @@ namespace FxCustomSocket
                 {
                     return false;
                 }
-                int ength = ConventASCII16TOInt32(cmd.Substring(6, 4));
-                ength *= 2;
-                if (ength != cmd.Length)
+                int length = ConventASCII16TOInt32(cmd.Substring(6, 4));
+                length *= 2;
+                if (length != cmd.Length)
                 {
                     return false;
                 }
-                string str = UnHex(cmd.Substring(10, ength - 18), "UTF-8");
+                string str = UnHex(cmd.Substring(10, length - 18), "UTF-8");
                 tcmd.Code = Convert.ToInt32(str.Substring(0, 6));
                 if (str.Length > 7)
                 {
@@ -164,7 +164,7 @@ namespace FxCustomSocket
             }
         }
 
-        public static bool ServerGetAsyncSocketCommandLength(FxAsyncTcpPullServer serversocket, IntPtr connId, ref int ength)
+        public static bool ServerGetAsyncSocketCommandLength(FxAsyncTcpPullServer serversocket, IntPtr connId, ref int length)
         {
             IntPtr ptr = Marshal.AllocHGlobal(10);
             if (serversocket.Peek(connId, ptr, 10) == FetchResult.Ok)
@@ -173,8 +173,8 @@ namespace FxCustomSocket
                 if (str.StartsWith("4041"))
                 {
                     Marshal.FreeHGlobal(ptr);
-                    ength = ConventASCII16TOInt32(str.Substring(6));
-                    ength *= 2;
+                    length = ConventASCII16TOInt32(str.Substring(6));
+                    length *= 2;
                     return true;
                 }
                 Marshal.FreeHGlobal(ptr);
@@ -201,17 +201,17 @@ namespace FxCustomSocket
             return false;
         }
 
-        public static bool ServerGetAsyncSocketCommandLength(FxAsyncTcpPullAgent serversocket, IntPtr connId, ref int ength)
+        public static bool ServerGetAsyncSocketCommandLength(FxAsyncTcpPullAgent agent, IntPtr connId, ref int length)
         {
             IntPtr ptr = Marshal.AllocHGlobal(10);
-            if (serversocket.Peek(connId, ptr, 10) == FetchResult.Ok)
+            if (agent.Peek(connId, ptr, 10) == FetchResult.Ok)
             {
                 string str = Marshal.PtrToStringAnsi(ptr, 10);
                 if (str.StartsWith("4041"))
                 {
                     Marshal.FreeHGlobal(ptr);
-                    ength = ConventASCII16TOInt32(str.Substring(6));
-                    ength *= 2;
+                    length = ConventASCII16TOInt32(str.Substring(6));
+                    length *= 2;
                     return true;
                 }
                 Marshal.FreeHGlobal(ptr);
@@ -239,10 +239,10 @@ namespace FxCustomSocket
             return false;
         }
 
-        public static bool ServerGetAsyncSocketCommandhead(FxAsyncTcpPullAgent serversocket, IntPtr connId, ref string head)
+        public static bool ServerGetAsyncSocketCommandhead(FxAsyncTcpPullAgent agent, IntPtr connId, ref string head)
         {
             IntPtr ptr = Marshal.AllocHGlobal(0x16);
-            if (serversocket.Peek(connId, ptr, 0x16) == FetchResult.Ok)
+            if (agent.Peek(connId, ptr, 0x16) == FetchResult.Ok)
             {
                 string s = Marshal.PtrToStringAnsi(ptr, 0x16);
                 Marshal.FreeHGlobal(ptr);
@@ -270,10 +270,10 @@ namespace FxCustomSocket
             return false;
         }
 
-        public static bool ServerGetAsyncSocketCommand(FxAsyncTcpPullAgent serversocket, IntPtr connId, int length, ref string cmdtext)
+        public static bool ServerGetAsyncSocketCommand(FxAsyncTcpPullAgent agent, IntPtr connId, int length, ref string cmdtext)
         {
             IntPtr ptr = Marshal.AllocHGlobal(length);
-            if (serversocket.Fetch(connId, ptr, length) == FetchResult.Ok)
+            if (agent.Fetch(connId, ptr, length) == FetchResult.Ok)
             {
                 cmdtext = Marshal.PtrToStringAnsi(ptr, length);
                 Marshal.FreeHGlobal(ptr);
@@ -283,19 +283,19 @@ namespace FxCustomSocket
             return false;
         }
 
-        public static bool ClientGetAsyncSocketCommandLength(FxAsyncTcpPullClient serversocket, ref int ength)
+        public static bool ClientGetAsyncSocketCommandLength(FxAsyncTcpPullClient client, ref int length)
         {
             try
             {
                 IntPtr ptr = Marshal.AllocHGlobal(10);
-                if (serversocket.Peek(ptr, 10) == FetchResult.Ok)
+                if (client.Peek(ptr, 10) == FetchResult.Ok)
                 {
                     string str = Marshal.PtrToStringAnsi(ptr, 10);
                     if (str.StartsWith("4041"))
                     {
                         Marshal.FreeHGlobal(ptr);
-                        ength = ConventASCII16TOInt32(str.Substring(6));
-                        ength *= 2;
+                        length = ConventASCII16TOInt32(str.Substring(6));
+                        length *= 2;
                         return true;
                     }
                     Marshal.FreeHGlobal(ptr);
@@ -311,10 +311,10 @@ namespace FxCustomSocket
             }
         }
 
-        public static bool ClientAsyncSocketCommandhead(FxAsyncTcpPullClient serversocket, ref string head)
+        public static bool ClientAsyncSocketCommandhead(FxAsyncTcpPullClient client, ref string head)
         {
             IntPtr ptr = Marshal.AllocHGlobal(0x16);
-            if (serversocket.Peek(ptr, 0x16) == FetchResult.Ok)
+            if (client.Peek(ptr, 0x16) == FetchResult.Ok)
             {
                 string s = Marshal.PtrToStringAnsi(ptr, 0x16);
                 Marshal.FreeHGlobal(ptr);
@@ -329,10 +329,10 @@ namespace FxCustomSocket
             return false;
         }
 
-        public static bool ClientGetAsyncSocketCommand(FxAsyncTcpPullClient serversocket, int length, ref string cmdtext)
+        public static bool ClientGetAsyncSocketCommand(FxAsyncTcpPullClient client, int length, ref string cmdtext)
         {
             IntPtr ptr = Marshal.AllocHGlobal(length);
-            if (serversocket.Fetch(ptr, length) == FetchResult.Ok)
+            if (client.Fetch(ptr, length) == FetchResult.Ok)
             {
                 cmdtext = Marshal.PtrToStringAnsi(ptr, length);
                 Marshal.FreeHGlobal(ptr);
