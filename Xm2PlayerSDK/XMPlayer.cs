@@ -26,7 +26,7 @@ namespace Xm2PlayerSDK
         /// <summary>
         /// 麦克风ID
         /// </summary>
-        private int macID = -1;
+        private int micID = -1;
 
         /// <summary>
         /// 回放ID
@@ -86,7 +86,7 @@ namespace Xm2PlayerSDK
             }
         }
 
-        void ShowMassageInPlayer(string massage = "")
+        void ShowMessageInPlayer(string message = "")
         {
             try
             {
@@ -99,10 +99,10 @@ namespace Xm2PlayerSDK
                     // the view.
                     PlayerView.Controls.Clear();
                     //添加提示内容
-                    if (!string.IsNullOrEmpty(massage))
+                    if (!string.IsNullOrEmpty(message))
                     {
                         Label label = new Label();
-                        label.Text = massage;
+                        label.Text = message;
                         label.Font = new Font(label.Font.FontFamily, 13);
                         label.ForeColor = Color.White;
                         label.Dock = DockStyle.Fill;
@@ -487,7 +487,7 @@ namespace Xm2PlayerSDK
             // The log line holds the raw code as well as the text, which already carries the
             // documented code number.
             FxLog.GetInstall().WriteErrorLog(string.Format("[{0}]{1}", error, currentStatus));
-            ShowMassageInPlayer(currentStatus);
+            ShowMessageInPlayer(currentStatus);
         }
 
         /// <summary>
@@ -505,10 +505,10 @@ namespace Xm2PlayerSDK
             };
             PlayerView.MouseDoubleClick += BasePlayer_MouseDoubleClick;
             PlayerView.MouseClick += BasePlayer_MouseClick;
-            var card = SetImageView();
-            if (card != null)
+            var loading = SetImageView();
+            if (loading != null)
             {
-                PlayerView.Controls.Add(card);
+                PlayerView.Controls.Add(loading);
             }
 
             //背景预览
@@ -587,7 +587,7 @@ namespace Xm2PlayerSDK
                 int resultPlay = -1;
                 if (this.loginID > 0)
                 {
-                    SXMediaRealPlayReq SXMediaRealPlayReq = new SXMediaRealPlayReq()
+                    SXMediaRealPlayReq realPlayReq = new SXMediaRealPlayReq()
                     {
                         nChannel = Video.ChannelNo,
                         nStreamType = this.pLevel,
@@ -601,8 +601,8 @@ namespace Xm2PlayerSDK
                     // is made only once.
                     if (_playCallback == null)
                         _playCallback = RealPlayMediaCallBack;
-                    SXMediaRealPlayReq.result.pMsgCallback = _playCallback;
-                    resultPlay = XNetSDK.XSDK_MediaRealPlay(loginID, ref SXMediaRealPlayReq, 0, 0);
+                    realPlayReq.result.pMsgCallback = _playCallback;
+                    resultPlay = XNetSDK.XSDK_MediaRealPlay(loginID, ref realPlayReq, 0, 0);
                 }
 
                 if (resultPlay <= 0)
@@ -715,10 +715,10 @@ namespace Xm2PlayerSDK
 
                 // Sound, recording and snapshots all go through the player handle behind the SDK
                 // play ID; a handle of zero or less means there is no decoder to act on.
-                int playHandel = XNetSDK.XSDK_GetPlayHandle(playID);
-                if (playHandel > 0)
+                int playHandle = XNetSDK.XSDK_GetPlayHandle(playID);
+                if (playHandle > 0)
                 {
-                    int result = XPlaySDK.XPLAY_PlaySound(playHandel);
+                    int result = XPlaySDK.XPLAY_PlaySound(playHandle);
                     if (result >= 0)
                     {
                         IsOnListen = true;
@@ -752,10 +752,10 @@ namespace Xm2PlayerSDK
                     return true;
 
 
-                int playHandel = XNetSDK.XSDK_GetPlayHandle(playID);
-                if (playHandel > 0)
+                int playHandle = XNetSDK.XSDK_GetPlayHandle(playID);
+                if (playHandle > 0)
                 {
-                    int result = XPlaySDK.XPLAY_StopSound(playHandel);
+                    int result = XPlaySDK.XPLAY_StopSound(playHandle);
 
                     if (result >= 0)
                     {
@@ -851,7 +851,7 @@ namespace Xm2PlayerSDK
                     pMsgCallback = sXMediaTalkReq.result.pMsgCallback
                 };
                 //开启对讲麦克风
-                macID = XPlaySDK.XPLAY_StartCaptureAudio(pMsgReceiver, 16, 8000, 640);
+                micID = XPlaySDK.XPLAY_StartCaptureAudio(pMsgReceiver, 16, 8000, 640);
             }
             catch (Exception ex)
             {
@@ -888,11 +888,11 @@ namespace Xm2PlayerSDK
                 {
                     FxBasePlayerStopSound(null);
                 }
-                // macID is set back once capture stops, so a later stop does not stop it again.
-                if (macID >= 0)
+                // micID is set back once capture stops, so a later stop does not stop it again.
+                if (micID >= 0)
                 {
-                    XPlaySDK.XPLAY_StopCaptureAudio(macID);
-                    macID = -1;
+                    XPlaySDK.XPLAY_StopCaptureAudio(micID);
+                    micID = -1;
                 }
                 return !IsOnTalk && !IsOnListen;
             }
@@ -922,11 +922,11 @@ namespace Xm2PlayerSDK
                     System.IO.File.Delete(filePath);
                 }
                 //获取播放句柄
-                int playHandel = XNetSDK.XSDK_GetPlayHandle(playID);
-                if (playHandel > 0)
+                int playHandle = XNetSDK.XSDK_GetPlayHandle(playID);
+                if (playHandle > 0)
                 {
                     //本地录像
-                    if (XPlaySDK.XPLAY_StartRecordData(playHandel, filePath) >= 0)
+                    if (XPlaySDK.XPLAY_StartRecordData(playHandle, filePath) >= 0)
                     {
                         IsOnVideo = true;
                     }
@@ -959,11 +959,11 @@ namespace Xm2PlayerSDK
                     return false;
 
                 //获取播放句柄
-                int playHandel = XNetSDK.XSDK_GetPlayHandle(playID);
-                if (playHandel > 0)
+                int playHandle = XNetSDK.XSDK_GetPlayHandle(playID);
+                if (playHandle > 0)
                 {
                     //本地录像
-                    if (XPlaySDK.XPLAY_StopRecordData(playHandel) >= 0)
+                    if (XPlaySDK.XPLAY_StopRecordData(playHandle) >= 0)
                     {
                         IsOnVideo = false;
                     }
@@ -1006,10 +1006,10 @@ namespace Xm2PlayerSDK
                 }
 
                 //获取播放句柄
-                int playHandel = XNetSDK.XSDK_GetPlayHandle(playID);
-                if (playHandel > 0)
+                int playHandle = XNetSDK.XSDK_GetPlayHandle(playID);
+                if (playHandle > 0)
                 {
-                    return XPlaySDK.XPLAY_CatchPicture(playHandel, filePath) >= 0;
+                    return XPlaySDK.XPLAY_CatchPicture(playHandle, filePath) >= 0;
                 }
                 return false;
             }
@@ -1118,10 +1118,10 @@ namespace Xm2PlayerSDK
             PlayerView.Invoke(new Action(() =>
             {
                 PlayerView.Controls.Clear();
-                var card = SetImageView();
-                if (card != null)
+                var loading = SetImageView();
+                if (loading != null)
                 {
-                    PlayerView.Controls.Add(card);
+                    PlayerView.Controls.Add(loading);
                 }
             }));
 
@@ -1264,7 +1264,7 @@ namespace Xm2PlayerSDK
         {
             if (!string.IsNullOrEmpty(msg))
             {
-                ShowMassageInPlayer(msg);
+                ShowMessageInPlayer(msg);
             }
         }
 
