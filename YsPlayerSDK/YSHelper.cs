@@ -142,14 +142,14 @@ namespace YsPlayerSDK
             {
 
                 //关闭库
-                HasInit = YSSDK.OpenSDK_FiniLib() == 0 ? false : true;
+                HasInit = YSSDK.OpenSDK_FiniLib() != 0;
 
                 // Returns true only when the library reported a clean shutdown; a nonzero result
                 // keeps HasInit true.
                 return !HasInit;
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }
@@ -160,9 +160,9 @@ namespace YsPlayerSDK
         /// 带超时退出的http请求
         /// </summary>
         /// <param name="method"></param>
-        /// <param name="sordlist"></param>
+        /// <param name="sortedList"></param>
         /// <returns></returns>
-        private string OpenSDK_HttpSendWithWait(string method, SortedList<string, object> sordlist)
+        private string OpenSDK_HttpSendWithWait(string method, SortedList<string, object> sortedList)
         {
             try
             {
@@ -170,9 +170,9 @@ namespace YsPlayerSDK
                 IntPtr ptr = IntPtr.Zero;
                 // An empty method or an empty or null parameter list returns an empty string
                 // without calling the library.
-                if (string.IsNullOrEmpty(method) || !(sordlist != null && sordlist.Count > 0)) return string.Empty;
+                if (string.IsNullOrEmpty(method) || !(sortedList != null && sortedList.Count > 0)) return string.Empty;
                 StringBuilder sb = new StringBuilder();
-                foreach (var item in sordlist)
+                foreach (var item in sortedList)
                 {
                     // SortedList yields keys in ascending order, so a list holding a=1 and b=2
                     // becomes "a=1&b=2&" before the trailing ampersand is removed. Values are not
@@ -257,25 +257,25 @@ namespace YsPlayerSDK
 
                             foreach (var item in jtoken)
                             {
-                                YsDeviceInfo camer = new YsDeviceInfo();
-                                camer.DeviceId = Convert.ToString(item["deviceId"]);
+                                YsDeviceInfo camera = new YsDeviceInfo();
+                                camera.DeviceId = Convert.ToString(item["deviceId"]);
                                 // Each numeric field goes through Convert.ToInt16, so a value
                                 // outside the Int16 range throws and the whole list is lost with
                                 // -10001.
-                                camer.ChannelNo = Convert.ToInt16(item["cameraNo"]);
+                                camera.ChannelNo = Convert.ToInt16(item["cameraNo"]);
                                 // The cloud reply carries no play password, so every channel takes
                                 // the password from the requesting ShowVideoInfo.
-                                camer.Verification = ysVideo.Password;
-                                camer.PassageWayName = Convert.ToString(item["cameraName"]);
-                                camer.DeviceSn = Convert.ToString(item["deviceSerial"]);
+                                camera.Verification = ysVideo.Password;
+                                camera.PassageWayName = Convert.ToString(item["cameraName"]);
+                                camera.DeviceSn = Convert.ToString(item["deviceSerial"]);
                                 // Only the string "1" counts as encrypted or online; any other
                                 // value, including a missing field, gives false.
-                                camer.IsJiaMi = Convert.ToString(item["isEncrypt"]) == "1" ? true : false;
-                                camer.IsOnline = Convert.ToString(item["status"]) == "1" ? true : false;
-                                camer.Defence = Convert.ToInt16(item["defence"]);
-                                camer.VideoLevel = Convert.ToInt16(item["videoLevel"]);
-                                camer.IsShare = Convert.ToInt16(item["isShared"]);
-                                cameras.Add(camer);
+                                camera.IsJiaMi = Convert.ToString(item["isEncrypt"]) == "1";
+                                camera.IsOnline = Convert.ToString(item["status"]) == "1";
+                                camera.Defence = Convert.ToInt16(item["defence"]);
+                                camera.VideoLevel = Convert.ToInt16(item["videoLevel"]);
+                                camera.IsShare = Convert.ToInt16(item["isShared"]);
+                                cameras.Add(camera);
                             }
 
                         }
